@@ -88,6 +88,9 @@ internal sealed class _SmallBasicProgram
 	private static Primitive pricegoodiron;
 	private static Primitive pricegoodoil;
 	private static Primitive buyorsell;
+	private static Primitive numbersell;
+	private static Primitive sale;
+	private static Primitive tax;
 	internal static void _Main()
 	{
 		
@@ -109,6 +112,7 @@ internal sealed class _SmallBasicProgram
 		taxshop2 = 5d;
 		taxshop3 = 5d;
 		taxshop4 = 5d;
+		notshopping = "yes";
 		buttonplay = Controls.AddButton("          Play          ", 350d, 200d);
 		buttonhowto = Controls.AddButton("First pick a shop", 345d, 270d);
 		buttonhowto2 = Controls.AddButton("Then using the menu (which will pop-up) pick 'buy', 'sell' or 'Cancel' when you are not interested in the shops stock", 70d, 295d);
@@ -229,16 +233,58 @@ internal sealed class _SmallBasicProgram
 		
 		if (buttonclicked == sellwood)
 		{
+			TextWindow.WriteLine("Please type in how much wood you want to sell");
+			numbersell = TextWindow.ReadNumber();
+			if (invwood >= numbersell)
+			{
+				sale = woodprice * numbersell;
+				paysale();
+				invwood = invwood - numbersell;
+				TextWindow.WriteLine("Thank you for selling " + numbersell + " wood");
+				updatepanel();
+			}
+			else
+			{
+				TextWindow.WriteLine("You don't have enough wood");
+			}
 			
 		}
 		
 		if (buttonclicked == selliron)
 		{
+			TextWindow.WriteLine("Please type in how much iron you want to sell");
+			numbersell = TextWindow.ReadNumber();
+			if (inviron >= numbersell)
+			{
+				sale = ironprice * numbersell;
+				paysale();
+				inviron = inviron - numbersell;
+				TextWindow.WriteLine("Thank you for selling " + numbersell + " iron");
+				updatepanel();
+			}
+			else
+			{
+				TextWindow.WriteLine("You don't have enough iron");
+			}
 			
 		}
 		
 		if (buttonclicked == selloil)
 		{
+			TextWindow.WriteLine("Please type in how much oil you want to sell");
+			numbersell = TextWindow.ReadNumber();
+			if (invoil >= numbersell)
+			{
+				sale = oilprice * numbersell;
+				paysale();
+				invoil = invoil - numbersell;
+				TextWindow.WriteLine("Thank you for selling " + numbersell + " oil");
+				updatepanel();
+			}
+			else
+			{
+				TextWindow.WriteLine("You don't have enough oil");
+			}
 			
 		}
 		
@@ -259,14 +305,7 @@ internal sealed class _SmallBasicProgram
 				// button5 to button8 are drawn at x=50, while the first panel from the Play screen
 				// is at x=30 and is never removed. Both panels stay visible, and only this one is
 				// updated.
-				Controls.Remove(button5);
-				button5 = Controls.AddButton("Money: " + money, 50d, 50d);
-				Controls.Remove(button6);
-				button6 = Controls.AddButton("Wood In Inventory: " + invwood, 50d, 80d);
-				Controls.Remove(button7);
-				button7 = Controls.AddButton("Iron In Inventory: " + inviron, 50d, 110d);
-				Controls.Remove(button8);
-				button8 = Controls.AddButton("Oil In Inventory: " + invoil, 50d, 140d);
+				updatepanel();
 			}
 			else
 			{
@@ -277,11 +316,37 @@ internal sealed class _SmallBasicProgram
 		
 		if (buttonclicked == buyiron)
 		{
+			TextWindow.WriteLine("Please type in how much iron you want to buy");
+			numberbuy = TextWindow.ReadNumber();
+			if (money >= ironprice * numberbuy)
+			{
+				money = money - ironprice * numberbuy;
+				inviron = inviron + numberbuy;
+				TextWindow.WriteLine("Thank you for buying " + numberbuy + " iron");
+				updatepanel();
+			}
+			else
+			{
+				TextWindow.WriteLine("You don't have enough money");
+			}
 			
 		}
 		
 		if (buttonclicked == buyoil)
 		{
+			TextWindow.WriteLine("Please type in how much oil you want to buy");
+			numberbuy = TextWindow.ReadNumber();
+			if (money >= oilprice * numberbuy)
+			{
+				money = money - oilprice * numberbuy;
+				invoil = invoil + numberbuy;
+				TextWindow.WriteLine("Thank you for buying " + numberbuy + " oil");
+				updatepanel();
+			}
+			else
+			{
+				TextWindow.WriteLine("You don't have enough money");
+			}
 			
 		}
 		
@@ -322,8 +387,8 @@ internal sealed class _SmallBasicProgram
 		// which shop button was the one clicked.
 		if (((buttonclicked == buttonshop1) | (buttonclicked == buttonshop2)) | (buttonclicked == buttonshop3) | (buttonclicked == buttonshop4))
 		{
-			// notshopping starts unset, so on the very first shop click this block is skipped and
-			// taxwhich and shopclicked are never filled in. It becomes "yes" only after Cancel.
+			// notshopping is "yes" at the start and after Cancel, so that the shop clicked is recorded
+			// with its tax rate.
 			if (notshopping == "yes")
 			{
 				if (buttonclicked == buttonshop1)
@@ -331,7 +396,6 @@ internal sealed class _SmallBasicProgram
 					taxwhich = taxshop1;
 					Sound.PlayChimes();
 					shopclicked = "Shop 1";
-					notshopping = "False";
 					loaded = 1d;
 				}
 				
@@ -340,7 +404,6 @@ internal sealed class _SmallBasicProgram
 					taxwhich = taxshop2;
 					Sound.PlayChimes();
 					shopclicked = "Shop 2";
-					notshopping = "False";
 					loaded = 1d;
 				}
 				
@@ -349,7 +412,6 @@ internal sealed class _SmallBasicProgram
 					taxwhich = taxshop3;
 					Sound.PlayChimes();
 					shopclicked = "Shop 3";
-					notshopping = "False";
 					loaded = 1d;
 				}
 				
@@ -358,7 +420,6 @@ internal sealed class _SmallBasicProgram
 					taxwhich = taxshop4;
 					Sound.PlayChimes();
 					shopclicked = "Shop 4";
-					notshopping = "False";
 					loaded = 1d;
 				}
 				
@@ -371,6 +432,7 @@ internal sealed class _SmallBasicProgram
 				// No check is made here, so the fee can push money below zero. The loss is only
 				// detected at the start of the next click.
 				money = money - 100d;
+				notshopping = "False";
 				Controls.Remove(button5);
 				button5 = Controls.AddButton("Money: " + money, 50d, 50d);
 				if (buttonclicked == buttonshop1)
@@ -562,5 +624,35 @@ internal sealed class _SmallBasicProgram
 			
 		}
 		
+	}
+	
+	/// <summary>
+	/// Draws the money and inventory panel again after a purchase or a sale.
+	/// </summary>
+	private static void updatepanel()
+	{
+		Controls.Remove(button5);
+		button5 = Controls.AddButton("Money: " + money, 50d, 50d);
+		Controls.Remove(button6);
+		button6 = Controls.AddButton("Wood In Inventory: " + invwood, 50d, 80d);
+		Controls.Remove(button7);
+		button7 = Controls.AddButton("Iron In Inventory: " + inviron, 50d, 110d);
+		Controls.Remove(button8);
+		button8 = Controls.AddButton("Oil In Inventory: " + invoil, 50d, 140d);
+	}
+	
+	/// <summary>
+	/// Adds a sale to money, less the shop's tax: taxwhich percent of the sale, twice that when the
+	/// sale exceeds 100000.
+	/// </summary>
+	private static void paysale()
+	{
+		tax = sale * taxwhich / 100d;
+		if (sale > 100000)
+		{
+			tax = tax * 2d;
+		}
+		
+		money = money + sale - tax;
 	}
 }
