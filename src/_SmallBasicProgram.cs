@@ -235,7 +235,7 @@ internal sealed class _SmallBasicProgram
 		{
 			TextWindow.WriteLine("Please type in how much wood you want to sell");
 			numbersell = TextWindow.ReadNumber();
-			if (invwood >= numbersell)
+			if ((numbersell >= 0) & (numbersell == Math.Floor(numbersell)) & (invwood >= numbersell))
 			{
 				sale = woodprice * numbersell;
 				paysale();
@@ -254,7 +254,7 @@ internal sealed class _SmallBasicProgram
 		{
 			TextWindow.WriteLine("Please type in how much iron you want to sell");
 			numbersell = TextWindow.ReadNumber();
-			if (inviron >= numbersell)
+			if ((numbersell >= 0) & (numbersell == Math.Floor(numbersell)) & (inviron >= numbersell))
 			{
 				sale = ironprice * numbersell;
 				paysale();
@@ -273,7 +273,7 @@ internal sealed class _SmallBasicProgram
 		{
 			TextWindow.WriteLine("Please type in how much oil you want to sell");
 			numbersell = TextWindow.ReadNumber();
-			if (invoil >= numbersell)
+			if ((numbersell >= 0) & (numbersell == Math.Floor(numbersell)) & (invoil >= numbersell))
 			{
 				sale = oilprice * numbersell;
 				paysale();
@@ -294,17 +294,16 @@ internal sealed class _SmallBasicProgram
 			TextWindow.WriteLine("Please type in how much wood you want to buy");
 			numberbuy = TextWindow.ReadNumber();
 			// The total cost is woodprice times the amount, and it must not go over money. For
-			// example, a price of 5 with 30 units costs 150 and needs at least 150 money. A zero
-			// or negative amount always passes this check.
-			if (money >= woodprice * numberbuy)
+			// example, a price of 5 with 30 units costs 150 and needs at least 150 money. The
+			// amount must be a whole number, not below zero.
+			if ((numberbuy >= 0) & (numberbuy == Math.Floor(numberbuy)) & (money >= woodprice * numberbuy))
 			{
 				// Buying charges no tax. The tax rate is shown in the shop but never used here.
 				money = money - woodprice * numberbuy;
 				invwood = invwood + numberbuy;
 				TextWindow.WriteLine("Thank you for buying " + numberbuy + " wood");
-				// button5 to button8 are drawn at x=50, while the first panel from the Play screen
-				// is at x=30 and is never removed. Both panels stay visible, and only this one is
-				// updated.
+				// button5 to button8 are drawn at x=50 and take the place of the first panel from
+				// the Play screen, at x=30.
 				updatepanel();
 			}
 			else
@@ -318,7 +317,7 @@ internal sealed class _SmallBasicProgram
 		{
 			TextWindow.WriteLine("Please type in how much iron you want to buy");
 			numberbuy = TextWindow.ReadNumber();
-			if (money >= ironprice * numberbuy)
+			if ((numberbuy >= 0) & (numberbuy == Math.Floor(numberbuy)) & (money >= ironprice * numberbuy))
 			{
 				money = money - ironprice * numberbuy;
 				inviron = inviron + numberbuy;
@@ -336,7 +335,7 @@ internal sealed class _SmallBasicProgram
 		{
 			TextWindow.WriteLine("Please type in how much oil you want to buy");
 			numberbuy = TextWindow.ReadNumber();
-			if (money >= oilprice * numberbuy)
+			if ((numberbuy >= 0) & (numberbuy == Math.Floor(numberbuy)) & (money >= oilprice * numberbuy))
 			{
 				money = money - oilprice * numberbuy;
 				invoil = invoil + numberbuy;
@@ -434,6 +433,7 @@ internal sealed class _SmallBasicProgram
 				money = money - 100d;
 				notshopping = "False";
 				Controls.Remove(button5);
+				Controls.Remove(buttonmoney);
 				button5 = Controls.AddButton("Money: " + money, 50d, 50d);
 				if (buttonclicked == buttonshop1)
 				{
@@ -634,10 +634,13 @@ internal sealed class _SmallBasicProgram
 		Controls.Remove(button5);
 		button5 = Controls.AddButton("Money: " + money, 50d, 50d);
 		Controls.Remove(button6);
+		Controls.Remove(buttoninvwood);
 		button6 = Controls.AddButton("Wood In Inventory: " + invwood, 50d, 80d);
 		Controls.Remove(button7);
+		Controls.Remove(buttoninviron);
 		button7 = Controls.AddButton("Iron In Inventory: " + inviron, 50d, 110d);
 		Controls.Remove(button8);
+		Controls.Remove(buttoninvoil);
 		button8 = Controls.AddButton("Oil In Inventory: " + invoil, 50d, 140d);
 	}
 	

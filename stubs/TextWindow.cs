@@ -1,6 +1,6 @@
 // Stand-ins for the rest of Microsoft.SmallBasic.Library that the game calls: the text window (the
 // console), sound (there is no sound device here, so the console's beep stands in), the program's
-// end, random numbers and the start and end of the program.
+// end, random numbers, rounding down and the start and end of the program.
 using System;
 
 namespace Microsoft.SmallBasic.Library
@@ -62,6 +62,8 @@ namespace Microsoft.SmallBasic.Library
 
 		// A whole number from 1 to maxNumber.
 		public static Primitive GetRandomNumber(Primitive maxNumber) => random.Next(1, (int)maxNumber.Number + 1);
+
+		public static Primitive Floor(Primitive number) => System.Math.Floor(number.Number);
 	}
 }
 

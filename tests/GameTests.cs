@@ -101,6 +101,8 @@ public class GameTests : IDisposable
 		Assert.Equal(900 - 3 * price, Money);
 		Assert.Contains("Wood In Inventory: 3", Shown());
 		Click("Wood", "1000\n");
+		Click("Wood", "-5\n");
+		Click("Wood", "0.5\n");
 		Assert.Contains("You don't have enough money", output.ToString());
 		Assert.Equal(900 - 3 * price, Money);
 		Assert.Contains("Wood In Inventory: 3", Shown());
@@ -147,6 +149,7 @@ public class GameTests : IDisposable
 		double tax = Number(@"^Current Tax In This Shop: (\d+)%$");
 		Click("Sell");
 		Click("Oil", "11\n");
+		Click("Oil", "-1\n");
 		Assert.Contains("You don't have enough oil", output.ToString());
 		Assert.Equal(800 - cost, Money);
 		Click("Oil", "10\n");
