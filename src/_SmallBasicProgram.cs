@@ -47,14 +47,14 @@ internal sealed class _SmallBasicProgram
 	private static Primitive selliron;
 	private static Primitive selloil;
 	private static Primitive shopwindow;
-	private static Primitive lol2;
-	private static Primitive lol3;
-	private static Primitive lol4;
-	private static Primitive lol5;
-	private static Primitive lol6;
-	private static Primitive lol7;
-	private static Primitive lol8;
-	private static Primitive lol9;
+	private static Primitive textwelcome;
+	private static Primitive textwoodprice;
+	private static Primitive textironprice;
+	private static Primitive textoilprice;
+	private static Primitive textblank1;
+	private static Primitive texttax;
+	private static Primitive textblank2;
+	private static Primitive textpick;
 	private static Primitive notshopping;
 	private static Primitive numberbuy;
 	private static Primitive woodprice;
@@ -62,7 +62,7 @@ internal sealed class _SmallBasicProgram
 	private static Primitive button6;
 	private static Primitive button7;
 	private static Primitive button8;
-	private static Primitive lol;
+	private static Primitive panelbackground;
 	private static Primitive buttonshop1;
 	private static Primitive buttonshop2;
 	private static Primitive buttonshop3;
@@ -196,14 +196,14 @@ internal sealed class _SmallBasicProgram
 		if (buttonclicked == cancel1)
 		{
 			Controls.Remove(shopwindow);
-			Controls.Remove(lol2);
-			Controls.Remove(lol3);
-			Controls.Remove(lol4);
-			Controls.Remove(lol5);
-			Controls.Remove(lol6);
-			Controls.Remove(lol7);
-			Controls.Remove(lol8);
-			Controls.Remove(lol9);
+			Controls.Remove(textwelcome);
+			Controls.Remove(textwoodprice);
+			Controls.Remove(textironprice);
+			Controls.Remove(textoilprice);
+			Controls.Remove(textblank1);
+			Controls.Remove(texttax);
+			Controls.Remove(textblank2);
+			Controls.Remove(textpick);
 			Controls.Remove(buy);
 			Controls.Remove(sell);
 			// Only one of the two menus is cleared. If buystep is still "step1", the sell-menu
@@ -349,12 +349,12 @@ internal sealed class _SmallBasicProgram
 			
 		}
 		
-		// Play clears the instructions and builds the map. lol is the rectangle behind the money
-		// and inventory labels.
+		// Play clears the instructions and builds the map. panelbackground is the rectangle behind
+		// the money and inventory labels.
 		if (buttonclicked == buttonplay)
 		{
-			lol = Shapes.AddRectangle(160d, 140d);
-			Shapes.Move(lol, 25d, 35d);
+			panelbackground = Shapes.AddRectangle(160d, 140d);
+			Shapes.Move(panelbackground, 25d, 35d);
 			Sound.PlayChime();
 			Controls.Remove(buttonplay);
 			Controls.Remove(buttonhowto);
@@ -593,24 +593,24 @@ internal sealed class _SmallBasicProgram
 				shopwindow = Shapes.AddRectangle(350d, 300d);
 				Shapes.Move(shopwindow, 220d, 150d);
 				GraphicsWindow.BrushColor = "black";
-				// The lol2 to lol9 shapes and shopwindow are removed only by Cancel. If you go to
-				// another shop without cancelling, the new shapes are drawn over the old ones.
-				lol2 = Shapes.AddText("Welcome To " + currentshop + "!");
-				Shapes.Move(lol2, 225d, 155d);
-				lol3 = Shapes.AddText("Wood = " + woodprice + " per unit    " + pricegoodwood);
-				Shapes.Move(lol3, 230d, 195d);
-				lol4 = Shapes.AddText("Iron = " + ironprice + " per unit    " + pricegoodiron);
-				Shapes.Move(lol4, 230d, 210d);
-				lol5 = Shapes.AddText("Oil = " + oilprice + " per unit    " + pricegoodoil);
-				Shapes.Move(lol5, 230d, 225d);
-				lol6 = Shapes.AddText(" ");
-				Shapes.Move(lol6, 230d, 240d);
-				lol7 = Shapes.AddText("Current Tax In This Shop: " + taxwhich + "%");
-				Shapes.Move(lol7, 230d, 255d);
-				lol8 = Shapes.AddText(" ");
-				Shapes.Move(lol8, 230d, 270d);
-				lol9 = Shapes.AddText("Please pick in 'buy', 'sell', or 'cancel'");
-				Shapes.Move(lol9, 230d, 285d);
+				// The texts from textwelcome to textpick and shopwindow are removed only by Cancel,
+				// which is also the only way to another shop.
+				textwelcome = Shapes.AddText("Welcome To " + currentshop + "!");
+				Shapes.Move(textwelcome, 225d, 155d);
+				textwoodprice = Shapes.AddText("Wood = " + woodprice + " per unit    " + pricegoodwood);
+				Shapes.Move(textwoodprice, 230d, 195d);
+				textironprice = Shapes.AddText("Iron = " + ironprice + " per unit    " + pricegoodiron);
+				Shapes.Move(textironprice, 230d, 210d);
+				textoilprice = Shapes.AddText("Oil = " + oilprice + " per unit    " + pricegoodoil);
+				Shapes.Move(textoilprice, 230d, 225d);
+				textblank1 = Shapes.AddText(" ");
+				Shapes.Move(textblank1, 230d, 240d);
+				texttax = Shapes.AddText("Current Tax In This Shop: " + taxwhich + "%");
+				Shapes.Move(texttax, 230d, 255d);
+				textblank2 = Shapes.AddText(" ");
+				Shapes.Move(textblank2, 230d, 270d);
+				textpick = Shapes.AddText("Please pick in 'buy', 'sell', or 'cancel'");
+				Shapes.Move(textpick, 230d, 285d);
 				// Buy, Sell and Cancel are compared against the ids stored in these fields. A
 				// later shop visit overwrites them, so any buttons left from an earlier visit stop
 				// responding.
